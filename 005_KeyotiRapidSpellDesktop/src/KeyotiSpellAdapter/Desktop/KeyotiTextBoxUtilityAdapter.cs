@@ -1,0 +1,18 @@
+using Keyoti.RapidSpell;
+
+namespace Aspose.Editor.Desktop
+{
+    internal class KeyotiTextBoxUtilityAdapter : TextBoxUtilityAdapter
+    {
+        internal KeyotiTextBoxUtilityAdapter(KeyotiRapidSpellAdapterImpl adapterImpl)
+            : base((IAYTTextBox)adapterImpl, false)
+        {
+
+        }
+
+        protected override void paint()
+        {
+            //do nothing
+        }
+    }
+}
