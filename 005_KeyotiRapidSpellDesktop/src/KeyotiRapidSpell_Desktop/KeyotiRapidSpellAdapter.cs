@@ -1,4 +1,5 @@
 using Aspose.Editor;
+using Aspose.Editor.Client;
 using System.Windows.Forms;
 
 namespace Aspose.Editor.Desktop

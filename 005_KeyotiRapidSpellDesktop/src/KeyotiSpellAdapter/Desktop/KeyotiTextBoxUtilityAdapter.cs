@@ -1,4 +1,5 @@
 using Keyoti.RapidSpell;
+using Aspose.Editor.Client;
 
 namespace Aspose.Editor.Desktop
 {
