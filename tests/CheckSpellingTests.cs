@@ -10,14 +10,20 @@ public class CheckSpellingTests
 		return dialog.Controls.OfType<Button>().Single(b => b.Text == text);
 	}
 
+	// Runs Tools > Check Spelling and returns the dialog it opens.
+	private static Form Check(EditorControl editor)
+	{
+		Host.ToolsItem(editor, 0).PerformClick();
+		return Assert.Single(editor.FindForm().OwnedForms);
+	}
+
 	[Fact]
 	public void DialogWalksAndChangesTheMisspelledWords()
 	{
 		EditorControl editor = Host.Open("Ths is a tst of the speling checker.");
-		using (Form form = editor.FindForm())
+		using (editor.FindForm())
 		{
-			Host.ToolsItem(editor, 0).PerformClick();
-			Form dialog = Assert.Single(form.OwnedForms);
+			Form dialog = Check(editor);
 			ListBox suggestions = dialog.Controls.OfType<ListBox>().Single();
 			Assert.Equal(new[] { 0, 3 }, new[] { editor.Selection.Range.Start, editor.Selection.Range.Length });
 
@@ -41,10 +47,9 @@ public class CheckSpellingTests
 	public void CorrectDocumentIsCompleteAtOnce()
 	{
 		EditorControl editor = Host.Open("All of it is right.");
-		using (Form form = editor.FindForm())
+		using (editor.FindForm())
 		{
-			Host.ToolsItem(editor, 0).PerformClick();
-			Form dialog = Assert.Single(form.OwnedForms);
+			Form dialog = Check(editor);
 			Assert.Contains(dialog.Controls.OfType<Label>(), l => l.Text.Contains("complete"));
 			Assert.False(Button(dialog, "Change").Enabled);
 			Assert.Equal("All of it is right.", editor.Document.GetRange().Text);
