@@ -1,5 +1,6 @@
 // The start: a form with an editor whose document is the file named on the command line, and the
 // Keyoti RapidSpell Adapter installed into it as the host does.
+using System;
 using System.IO;
 using System.Windows.Forms;
 using Aspose.Editor;
@@ -7,6 +8,7 @@ using Aspose.Editor.Client;
 
 static class Program
 {
+	[STAThread]
 	static void Main(string[] args)
 	{
 		Form form = new Form();
