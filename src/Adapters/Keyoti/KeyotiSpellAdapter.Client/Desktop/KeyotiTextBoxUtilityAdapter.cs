@@ -6,7 +6,7 @@ namespace Aspose.Editor.Desktop
     internal class KeyotiTextBoxUtilityAdapter : TextBoxUtilityAdapter
     {
         internal KeyotiTextBoxUtilityAdapter(KeyotiRapidSpellAdapterImpl adapterImpl)
-            : base((IAYTTextBox)adapterImpl, false)
+            : base(adapterImpl, false)
         {
 
         }
