@@ -30,18 +30,15 @@ namespace Aspose.Editor.Client
 			(EditorControl editorControl, bool isInstallSpellDialog,
 			bool isInstallSpellAsYouType, bool isEnableSpellAsYouType)
 		{
-			bool isInstall = isInstallSpellDialog || isInstallSpellAsYouType;
-			if (!isInstall)
+			if (!(isInstallSpellDialog || isInstallSpellAsYouType))
 				return;
 
 			mEditor = editorControl;
 
-			isInstall = isInstallSpellDialog;
-			if (isInstall)
+			if (isInstallSpellDialog)
 				InitSpellDialog();
 
-			isInstall = isInstallSpellAsYouType;
-			if (isInstall)
+			if (isInstallSpellAsYouType)
 			{
 				Editor.Idle += OnIdle;
 				Editor.ContentChanged += OnContentChanged;
@@ -52,14 +49,12 @@ namespace Aspose.Editor.Client
 				InitSpellAutomatic();
 			}
 
-			isInstall = isInstallSpellDialog && isInstallSpellAsYouType;
-			if (isInstall)
+			if (isInstallSpellDialog && isInstallSpellAsYouType)
 			{
 				InitSpellCoupler();
 			}
 
-			isInstall = isInstallSpellDialog || isInstallSpellAsYouType;
-			if (isInstall)
+			if (isInstallSpellDialog || isInstallSpellAsYouType)
 			{
 				Editor.DocumentChanged += OnDocumentChanged;
 
@@ -90,8 +85,7 @@ namespace Aspose.Editor.Client
 		{
 			System.Reflection.Assembly thisExe = System.Reflection.Assembly.GetExecutingAssembly();
 			const string prefix = "KeyotiSpellAdapter.Client.";
-			string instream = prefix + resource;
-			return thisExe.GetManifestResourceStream(instream);
+			return thisExe.GetManifestResourceStream(prefix + resource);
 		}
 		private void InitSpellDialog()
 		{
@@ -625,7 +619,7 @@ namespace Aspose.Editor.Client
 		public event KeyPressEventHandler KeyPress;
 		public static implicit operator Control(KeyotiRapidSpellAdapterImpl adapterImpl)
 		{
-			return adapterImpl.Editor.ActiveView == null ? null : adapterImpl.Editor.ActiveView;
+			return adapterImpl.Editor.ActiveView;
 		}
 		internal EditorControl Editor
 		{
